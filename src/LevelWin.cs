@@ -19,6 +19,11 @@ public class LevelWin : MonoBehaviour {
 					PlayerPrefs.SetInt ("level", Application.loadedLevel + 1);
 					PlayerPrefs.Save();
 				}
+				// Loading the last scene wins the game, which unlocks the bonus modes in the menu.
+				if(Application.loadedLevel + 1 == Application.levelCount - 1){
+					PlayerPrefs.SetInt ("win", 1);
+					PlayerPrefs.Save();
+				}
 				// The scene loads immediately, so the sound plays only if its source survives the
 				// load.
 				winSound.Play ();
