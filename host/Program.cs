@@ -100,6 +100,10 @@ public static class Program {
 			screen.AppendLine("player " + player.name + " at " + player.transform.position + (player.rigidbody != null ? ", velocity " + player.rigidbody.velocity : ""));
 		}
 		screen.AppendLine("camera at " + Camera.mainCamera.transform.position);
+		GameObject score = GameObject.FindGameObjectWithTag("scoreHolder");
+		if(score != null){
+			screen.AppendLine(FormattableString.Invariant($"deaths {score.GetComponent<scoreHolder>().deaths}, time {score.GetComponent<scoreHolder>().time:0.00}"));
+		}
 		GameObject music = GameObject.FindGameObjectWithTag("musicPlayer");
 		screen.AppendLine(FormattableString.Invariant($"time scale {Time.timeScale}, volume {AudioListener.volume}, music {(music != null ? music.GetComponent<AudioSource>().volume.ToString(CultureInfo.InvariantCulture) : "none")}, cursor {(UnityEngine.Screen.showCursor ? "shown" : "hidden")}"));
 		screen.AppendLine("objects: " + string.Join(", ", Engine.objects.GroupBy(g => g.name).Select(g => g.Key + (g.Count() > 1 ? " x" + g.Count() : ""))));

@@ -44,7 +44,10 @@ public static class Scenes {
 		camera.transform.LookAt(minimus.transform);
 		MouseOrbit orbit = camera.AddComponent<MouseOrbit>();
 		orbit.target = minimus.transform;
+		// The scene's own orbit, which cameraSettings replaces on load.
 		orbit.distance = 8;
+		orbit.xSpeed = 200;
+		orbit.ySpeed = 100;
 		camera.AddComponent<CameraFade>().blackTexture = new Texture { name = "black" };
 		Make("Movement").AddComponent<Facing>();
 		Make("Go!").AddComponent<MeshRenderer>().enabled = false;
@@ -77,7 +80,7 @@ public static class Scenes {
 		tornado.AddComponent<tornadoSpin>();
 		tornado.AddComponent<tornadoDebris>().crate = Body(Prefab("crate"));
 		Make("Water", new Vector3(0, -5, 0)).AddComponent<raiseWater>();
-		GameObject thunder = Make("Thunder");
+		GameObject thunder = Make("Thunder", new Vector3(0, 20, 0));
 		thunder.AddComponent<AudioSource>();
 		GameObject flash = Make("Lightning");
 		flash.AddComponent<GUITexture>();

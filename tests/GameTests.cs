@@ -59,8 +59,8 @@ public class GameTests {
 
 	[Fact]
 	public void NewGameStartsLevelOneWithAFreshScoreHolder() {
-		Start();
-		Do("click New Game", "touch Death", "press Pause", "press Quit", "click New Game");
+		Play(3, 3);
+		Do("touch Death", "press Pause", "press Quit", "click New Game");
 		Assert.Equal(1, Application.loadedLevel);
 		Assert.False(Screen.showCursor);
 		Assert.Equal(1, Get<cameraSettings>("cameraSettings").startLevel);
@@ -74,7 +74,12 @@ public class GameTests {
 		Assert.Equal(new[] { "[Page 2]", "[Level 01]", "[Level 02]", "[Level 03]", "[Level 04]", "[Level 05]", "[Level 06]", "[Back]" }, Buttons());
 		Do("click Page 2", "wait 0.02");
 		Assert.Equal(new[] { "[Page 1]", "[Level 07]", "[Level 08]", "[Back]" }, Buttons());
-		Do("click Level 08");
+		Do("click Page 1", "wait 0.02");
+		Assert.Equal("[Page 2]", Buttons()[0]);
+		// Continue reopens on page 1.
+		Do("click Page 2", "click Back", "click Continue", "wait 0.02");
+		Assert.Equal("[Page 2]", Buttons()[0]);
+		Do("click Page 2", "click Level 08");
 		Assert.Equal(8, Application.loadedLevel);
 		Assert.Equal(8, Get<cameraSettings>("cameraSettings").startLevel);
 		Assert.NotNull(GameObject.Find("scoreHolder"));
@@ -98,6 +103,8 @@ public class GameTests {
 		Start("level=13");
 		Do("click Continue", "click Page 2", "click Page 3", "wait 0.02");
 		Assert.Equal(new[] { "[Page 2]", "[Level 13]", "[Back]" }, Buttons());
+		Do("click Page 2", "wait 0.02");
+		Assert.Contains("[Page 3]", Buttons());
 	}
 
 	[Fact]
@@ -141,6 +148,10 @@ public class GameTests {
 		Assert.Same(Player.transform, orbit.target);
 		Assert.True(Camera.mainCamera.transform.forward.z < -0.9f);
 		Assert.True(Camera.mainCamera.transform.position.z > 9);
+		// With Pig Mode too, the new orbit first aims at Minimus, then takes Diminus.
+		Start("win=1");
+		Do("click Backwards Mode?", "click Pig Mode?", "click New Game", "wait 0.02");
+		Assert.Same(GameObject.Find("Diminus").transform, Camera.mainCamera.GetComponent<MouseOrbit>().target);
 	}
 
 	[Fact]
@@ -166,6 +177,9 @@ public class GameTests {
 		Do("axis Vertical 0", "axis Horizontal -1", "wait 1");
 		Near(new Vector3(1, 1, 1), Player.transform.position);
 		Near(new Vector3(10, 0, -10), Player.rigidbody.angularVelocity);
+		Do("axis Vertical -1", "axis Horizontal 1", "wait 1");
+		Near(new Vector3(0, 1, 0), Player.transform.position);
+		Near(new Vector3(0, 0, 0), Player.rigidbody.angularVelocity);
 	}
 
 	[Fact]
@@ -269,6 +283,7 @@ public class GameTests {
 		Assert.Equal(-15, dirt.transform.position.y);
 		Assert.Equal(50, dirt.rigidbody.velocity.y, 3);
 		Near(new Vector3(0, -5, 0), Assert.Single(Clones("hail")).rigidbody.velocity);
+		Near(new Vector3(0, -5, 0), Assert.Single(Clones("meteor")).rigidbody.velocity);
 		Near(new Vector3(0, -10, 0), Assert.Single(Clones("cage")).rigidbody.velocity);
 		Assert.All(Clones("snowball"), s => Assert.Equal(s.transform.position.x > 0 ? -50 : 50, s.rigidbody.velocity.x));
 		Assert.All(Clones("fish"), f => Near(new Vector3(10, 15, 0), f.rigidbody.velocity));
@@ -342,9 +357,11 @@ public class GameTests {
 	[Fact]
 	public void DiminusJumpsRollsAndDiesItsOwnWay() {
 		Start("win=1");
-		Do("click Pig Mode?", "click New Game", "wait 6", "press Jump", "axis Vertical 1", "wait 1");
+		Do("click Pig Mode?", "click New Game", "wait 6", "press Jump", "axis Vertical 1", "axis Horizontal -1", "wait 1");
 		Near(new Vector3(0, 150, 0), Player.rigidbody.velocity);
-		Near(new Vector3(5.5f, 0, 0), Player.rigidbody.angularVelocity);
+		Near(new Vector3(5.5f, 0, 5.5f), Player.rigidbody.angularVelocity);
+		Do("axis Vertical -1", "axis Horizontal 1", "wait 1");
+		Near(new Vector3(0, 0, 0), Player.rigidbody.angularVelocity);
 		Do("touch Death");
 		Assert.Contains("Death: diminusDeath", AudioSource.played);
 	}

@@ -8,8 +8,9 @@ public class MouseOrbit : MonoBehaviour {
 
 	public Transform target;
 	public float distance;
-	public float xSpeed;
-	public float ySpeed;
+	// The speeds that cameraSettings restores when rotation is on.
+	public float xSpeed = 250.0f;
+	public float ySpeed = 120.0f;
 
 	void LateUpdate () {
 		if(target != null){
