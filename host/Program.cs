@@ -86,11 +86,14 @@ public static class Program {
 		return "";
 	}
 
+	// The texts of the GUITexts shown.
+	public static string[] Texts() => Engine.objects.Select(g => g.GetComponent<GUIText>()).Where(t => t != null && t.enabled).Select(t => t.text).ToArray();
+
 	static string Show() {
 		StringBuilder screen = new StringBuilder();
 		screen.AppendLine("scene " + Application.loadedLevel);
 		screen.AppendLine("gui: " + string.Join("  ", GUI.drawn));
-		screen.AppendLine("texts: " + string.Join(" | ", Engine.objects.Select(g => g.GetComponent<GUIText>()).Where(t => t != null && t.enabled).Select(t => t.text)));
+		screen.AppendLine("texts: " + string.Join(" | ", Texts()));
 		GameObject go = GameObject.Find("Go!");
 		if(go != null){
 			screen.AppendLine("Go! " + (go.GetComponent<MeshRenderer>().enabled ? "shown" : "hidden"));
@@ -100,9 +103,9 @@ public static class Program {
 			screen.AppendLine("player " + player.name + " at " + player.transform.position + (player.rigidbody != null ? ", velocity " + player.rigidbody.velocity : ""));
 		}
 		screen.AppendLine("camera at " + Camera.mainCamera.transform.position);
-		GameObject score = GameObject.FindGameObjectWithTag("scoreHolder");
+		scoreHolder score = GameObject.FindGameObjectWithTag("scoreHolder")?.GetComponent<scoreHolder>();
 		if(score != null){
-			screen.AppendLine(FormattableString.Invariant($"deaths {score.GetComponent<scoreHolder>().deaths}, time {score.GetComponent<scoreHolder>().time:0.00}"));
+			screen.AppendLine(FormattableString.Invariant($"deaths {score.deaths}, time {score.time:0.00}"));
 		}
 		GameObject music = GameObject.FindGameObjectWithTag("musicPlayer");
 		screen.AppendLine(FormattableString.Invariant($"time scale {Time.timeScale}, volume {AudioListener.volume}, music {(music != null ? music.GetComponent<AudioSource>().volume.ToString(CultureInfo.InvariantCulture) : "none")}, cursor {(UnityEngine.Screen.showCursor ? "shown" : "hidden")}"));

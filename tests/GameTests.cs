@@ -36,7 +36,6 @@ public class GameTests {
 	static GameObject Player => GameObject.FindGameObjectWithTag("Player");
 	static GameObject[] Clones(string name) => Engine.objects.Where(g => g.name == name + "(Clone)").ToArray();
 	static string[] Buttons() => GUI.drawn.Where(d => d.EndsWith("]")).ToArray();
-	static string[] Texts() => Engine.objects.Select(g => g.GetComponent<GUIText>()).Where(t => t != null && t.enabled).Select(t => t.text).ToArray();
 
 	static void Near(Vector3 expected, Vector3 actual) {
 		Assert.True(System.Math.Abs(expected.x - actual.x) + System.Math.Abs(expected.y - actual.y) + System.Math.Abs(expected.z - actual.z) < 0.1f, expected + " is not " + actual);
@@ -253,10 +252,10 @@ public class GameTests {
 	public void EndScreenShowsTheRunWithAFlashingTextAndNoMusic() {
 		Play(18, 18);
 		Do("wait 1", "touch Death", "touch Goal", "wait 0.02");
-		Assert.Equal(new[] { "Deaths: 1", "Time: 1.04 seconds", "Starting Level: 18", "Thanks for playing!" }, Texts());
+		Assert.Equal(new[] { "Deaths: 1", "Time: 1.04 seconds", "Starting Level: 18", "Thanks for playing!" }, Program.Texts());
 		Assert.Equal(0, Get<AudioSource>("Music").volume);
 		Do("wait 0.5");
-		Assert.DoesNotContain("Thanks for playing!", Texts());
+		Assert.DoesNotContain("Thanks for playing!", Program.Texts());
 	}
 
 	[Fact]

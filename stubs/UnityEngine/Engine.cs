@@ -73,8 +73,9 @@ namespace UnityEngine {
 
 		// Finds the method by name, public or private; one without parameters takes none.
 		static void Send(MonoBehaviour behaviour, string message, params object[] args) {
+			if(!behaviour.enabled || behaviour.destroyed) return;
 			MethodInfo method = behaviour.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			if(method == null || !behaviour.enabled || behaviour.destroyed) return;
+			if(method == null) return;
 			try {
 				method.Invoke(behaviour, method.GetParameters().Length == 0 ? null : args);
 			}
@@ -99,10 +100,8 @@ namespace UnityEngine {
 
 		static void Load(int level) {
 			levelToLoad = -1;
-			foreach(GameObject gameObject in objects.Where(g => !g.kept).ToList()){
-				gameObject.destroyed = true;
-				objects.Remove(gameObject);
-			}
+			doomed.AddRange(objects.Where(g => !g.kept));
+			Flush();
 			GUI.drawn.Clear();
 			Application.loadedLevel = level;
 			buildScene(level);
