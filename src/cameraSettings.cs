@@ -69,8 +69,8 @@ public class cameraSettings : MonoBehaviour {
 			// fixed position and rotation set here.
 			Destroy (Camera.mainCamera.GetComponent<MouseOrbit>());
 			Camera.mainCamera.transform.position = position;
-			// The angle is in radians, just under pi, so the camera turns nearly half a circle.
-			Camera.mainCamera.transform.RotateAround(Vector2.up, 3.1115928f);
+			// The angle is in radians, pi, so the camera turns half a circle.
+			Camera.mainCamera.transform.RotateAround(Vector2.up, 3.1415928f);
 			MouseOrbit mouseOrbit = Camera.mainCamera.gameObject.AddComponent<MouseOrbit>() as MouseOrbit;
 			// Needs an object tagged "Player" in the new scene.
 			mouseOrbit.target = GameObject.FindGameObjectWithTag("Player").transform;
