@@ -70,8 +70,8 @@ public class cameraSettings : MonoBehaviour {
 			Destroy (Camera.mainCamera.GetComponent<MouseOrbit>());
 			Camera.mainCamera.transform.position = position;
 			// The angle is in radians, pi, so the camera turns half a circle.
-			Camera.mainCamera.transform.RotateAround(Vector2.up, 3.1415928f);
-			MouseOrbit mouseOrbit = Camera.mainCamera.gameObject.AddComponent<MouseOrbit>() as MouseOrbit;
+			Camera.mainCamera.transform.RotateAround(Vector2.up, Mathf.PI);
+			MouseOrbit mouseOrbit = Camera.mainCamera.gameObject.AddComponent<MouseOrbit>();
 			// Needs an object tagged "Player" in the new scene.
 			mouseOrbit.target = GameObject.FindGameObjectWithTag("Player").transform;
 			mouseOrbit.distance = 10.0f;

@@ -92,7 +92,8 @@ namespace UnityEngine {
 	}
 
 	public static class Mathf {
-		public const float Deg2Rad = MathF.PI / 180;
+		public const float PI = MathF.PI;
+		public const float Deg2Rad = PI / 180;
 
 		public static float Clamp01(float value) => Math.Clamp(value, 0, 1);
 	}
