@@ -64,11 +64,10 @@ public class cameraSettings : MonoBehaviour {
 		// Scenes 0 and 19 are left as they are; the same indices are exempt from the countdown in
 		// movement.
 		if(cameraBackwards && Application.loadedLevel != 0 && Application.loadedLevel != 19){
-			Vector3 position = new Vector3(0, 4.5f, -8.5f);
 			// The old MouseOrbit is removed and a new one added, so the camera starts from the
 			// fixed position and rotation set here.
 			Destroy (Camera.mainCamera.GetComponent<MouseOrbit>());
-			Camera.mainCamera.transform.position = position;
+			Camera.mainCamera.transform.position = new Vector3(0, 4.5f, -8.5f);
 			// The angle is in radians, pi, so the camera turns half a circle.
 			Camera.mainCamera.transform.RotateAround(Vector2.up, Mathf.PI);
 			MouseOrbit mouseOrbit = Camera.mainCamera.gameObject.AddComponent<MouseOrbit>();

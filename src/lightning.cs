@@ -34,8 +34,7 @@ public class lightning : MonoBehaviour {
 				GetComponent<GUITexture>().enabled = false;
 				// Integer Range gives each axis -100 to 99. Moving the source spreads out where
 				// the thunder seems to come from.
-				Vector3 pos = new Vector3(Random.Range(-100, 100), 0, Random.Range(-100, 100));
-				lightningSound.transform.position = pos;
+				lightningSound.transform.position = new Vector3(Random.Range(-100, 100), 0, Random.Range(-100, 100));
 				lightningSound.GetComponent<AudioSource>().Play();
 			}
 		}

@@ -30,8 +30,7 @@ public class spawnWaves : MonoBehaviour{
 			// Mixing an int and a float picks the float overload, which is inclusive, so the scale
 			// is any value from 2 to 2.75.
 			float scaleMultiplier = Random.Range(2, 2.75f);
-			Vector3 scale = new Vector3(scaleMultiplier, scaleMultiplier, scaleMultiplier);
-			waveLaunch.transform.localScale = scale;
+			waveLaunch.transform.localScale = new Vector3(scaleMultiplier, scaleMultiplier, scaleMultiplier);
 		}
 	}
 }

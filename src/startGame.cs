@@ -36,7 +36,7 @@ public class startGame : MonoBehaviour {
 	}
 	
 	void Update () {
-		if ((Input.GetButtonDown("Quit"))) {
+		if (Input.GetButtonDown("Quit")) {
 			Application.Quit();
 		}
 		
